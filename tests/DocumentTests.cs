@@ -98,8 +98,9 @@ public class DocumentTests : DbTest
         Add("pump", "2024");
         Add("valve", "2024");
         Assert.Equal("valve", Bus.ReadDoc(ById(2)).Rows[0]["DocName"]);
-        Assert.Equal("valve", Se.ViewDataTable(ById(2)).Rows[0]["DocName"]);
-        Assert.Single(Se.ViewDataTable(ById(2)).Rows);
+        DataTable dt = Se.ViewDataTable(ById(2));
+        Assert.Single(dt.Rows);
+        Assert.Equal("valve", dt.Rows[0]["DocName"]);
     }
 
     [Fact]
