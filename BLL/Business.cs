@@ -59,15 +59,15 @@ namespace BLL
        /// <summary>
        /// 增加六相库的文件
        /// </summary>
-        public int AddDoc(Model.Document User)
+        public int AddDoc(Model.Document Doc)
         {
             string sql = "Insert Into [anomaly_doc](DocName,[anomaly_writer],dept_sumit,upload_time,invest_date,store_doc,abstract,[DownUrl],Size,Memo,Adder,anomaly_type,exist_time,anomaly_invester,anomaly_Concl,start_time,date,Anomaly_address) values('"
-                   + SafeSql(User.DocName) + "','" + SafeSql(User.DocWriter) + "'" + ",'" + SafeSql(User.DocSumit) + "'"
-                         + ",'" + SafeSql(User.DocUpTime) + "'" + ",'" + SafeSql(User.DocInvTime) + "'" + ",'" + SafeSql(User.DocStore) + "'"
-                         + ",'" + SafeSql(User.Abstract) + "'" + ",'" + SafeSql(User.DownUrl)
+                   + SafeSql(Doc.DocName) + "','" + SafeSql(Doc.DocWriter) + "'" + ",'" + SafeSql(Doc.DocSumit) + "'"
+                         + ",'" + SafeSql(Doc.DocUpTime) + "'" + ",'" + SafeSql(Doc.DocInvTime) + "'" + ",'" + SafeSql(Doc.DocStore) + "'"
+                         + ",'" + SafeSql(Doc.Abstract) + "'" + ",'" + SafeSql(Doc.DownUrl)
 
-                        + "'" + ",'" + SafeSql(User.Size) + "'," + "'" + SafeSql(User.Memo) + "'" + ",'" + SafeSql(User.Adder) + "'" + ",'" + SafeSql(User.Type) + "','" + SafeSql(User.Exist) + "','" + SafeSql(User.Invester) + "','" + SafeSql(User.Concl) + "','" + SafeSql(User.Start)
-            + "','" + SafeSql(User.Date) + "','" + SafeSql(User.address) + "')";
+                        + "'" + ",'" + SafeSql(Doc.Size) + "'," + "'" + SafeSql(Doc.Memo) + "'" + ",'" + SafeSql(Doc.Adder) + "'" + ",'" + SafeSql(Doc.Type) + "','" + SafeSql(Doc.Exist) + "','" + SafeSql(Doc.Invester) + "','" + SafeSql(Doc.Concl) + "','" + SafeSql(Doc.Start)
+            + "','" + SafeSql(Doc.Date) + "','" + SafeSql(Doc.address) + "')";
 
             DAL.DataBase DA = new DAL.DataBase();
 
@@ -82,13 +82,13 @@ namespace BLL
         /// <summary>
         /// 修改文件信息
         /// </summary>
-        public int EditDoc(Model.Document User)
+        public int EditDoc(Model.Document Doc)
         {
             DAL.DataBase DA = new DAL.DataBase();
-            string sql = "update [anomaly_doc] set DocName = '" + SafeSql(User.DocName) + "',[anomaly_writer] = '" + SafeSql(User.DocWriter) + "',dept_sumit='" + SafeSql(User.DocSumit)
-                       + "',store_doc='" + SafeSql(User.DocStore)
-               + "',abstract='" + SafeSql(User.Abstract) + "',[DownUrl]='" + SafeSql(User.DownUrl) + "',Size='" + SafeSql(User.Size) + "',Memo='" + SafeSql(User.Memo)
-              + "',anomaly_type='" + SafeSql(User.Type) + "',exist_time='" + SafeSql(User.Exist) + "',anomaly_invester='" + SafeSql(User.Invester) + "',anomaly_Concl='" + SafeSql(User.Concl) + "',start_time='" + SafeSql(User.Start) + "',invest_date='" + SafeSql(User.DocInvTime) + "',Anomaly_address='" + SafeSql(User.address) + "' where id='" + User.id + "'";
+            string sql = "update [anomaly_doc] set DocName = '" + SafeSql(Doc.DocName) + "',[anomaly_writer] = '" + SafeSql(Doc.DocWriter) + "',dept_sumit='" + SafeSql(Doc.DocSumit)
+                       + "',store_doc='" + SafeSql(Doc.DocStore)
+               + "',abstract='" + SafeSql(Doc.Abstract) + "',[DownUrl]='" + SafeSql(Doc.DownUrl) + "',Size='" + SafeSql(Doc.Size) + "',Memo='" + SafeSql(Doc.Memo)
+              + "',anomaly_type='" + SafeSql(Doc.Type) + "',exist_time='" + SafeSql(Doc.Exist) + "',anomaly_invester='" + SafeSql(Doc.Invester) + "',anomaly_Concl='" + SafeSql(Doc.Concl) + "',start_time='" + SafeSql(Doc.Start) + "',invest_date='" + SafeSql(Doc.DocInvTime) + "',Anomaly_address='" + SafeSql(Doc.address) + "' where id='" + Doc.id + "'";
 
             return DA.ExecuteCmd(sql);
 
@@ -112,9 +112,9 @@ namespace BLL
         /// <summary>
         /// 删除文件信息
         /// </summary>
-        public Boolean DelDoc(Model.Document User)
+        public Boolean DelDoc(Model.Document Doc)
         {
-            string sql = "delete from [anomaly_doc] where id=" + User.id;
+            string sql = "delete from [anomaly_doc] where id=" + Doc.id;
             DAL.DataBase DA = new DAL.DataBase();
             if (DA.ExecuteCmd(sql) > 0)
                 return true;
@@ -123,9 +123,9 @@ namespace BLL
         /// <summary>
         /// 读取文件信息
         /// </summary>
-        public DataTable ReadDoc(Model.Document User)
+        public DataTable ReadDoc(Model.Document Doc)
         {
-            string sql = "select * from [anomaly_doc] where id=" + User.id;
+            string sql = "select * from [anomaly_doc] where id=" + Doc.id;
             DAL.DataBase DA = new DAL.DataBase();
             return DA.GetDataTable(sql);
 

@@ -13,50 +13,50 @@ namespace BLL
         public Search() { }
       
 
-        public DataTable ViewDataTable(Model.Document User)
+        public DataTable ViewDataTable(Model.Document Doc)
         {
 
-            string SelectSql = "select * from [anomaly_doc] where id=" + User.id;
+            string SelectSql = "select * from [anomaly_doc] where id=" + Doc.id;
             DAL.DataBase DA = new DAL.DataBase();
             return DA.GetDataTable(SelectSql);
         }
 
 
 
-        public DataSet NameSearch(AspNetPager Pager, Model.Search User,string table)
+        public DataSet NameSearch(AspNetPager Pager, Model.Search Query,string table)
         {
 
-            if (User.sql == "1")
+            if (Query.sql == "1")
             {
-                User.SqlSelect = "select * from [anomaly_doc] where " + SqlName(User.Item) + " like '%" + SafeSql(User.Name) + "%' and date between '" + SafeSql(User.sYear) + "'and '" + SafeSql(User.bYear) + "' order by " + SqlName(User.Sortid) + " desc";
+                Query.SqlSelect = "select * from [anomaly_doc] where " + SqlName(Query.Item) + " like '%" + SafeSql(Query.Name) + "%' and date between '" + SafeSql(Query.sYear) + "'and '" + SafeSql(Query.bYear) + "' order by " + SqlName(Query.Sortid) + " desc";
             }
-            else if (User.sql == "2")
+            else if (Query.sql == "2")
             {
-                User.SqlSelect = "select * from [anomaly_doc] where " + SqlName(User.Item) + " = '" + SafeSql(User.Name) + "' and date between '" + SafeSql(User.sYear) + "'and '" + SafeSql(User.bYear) + "' order by " + SqlName(User.Sortid) + " desc";
+                Query.SqlSelect = "select * from [anomaly_doc] where " + SqlName(Query.Item) + " = '" + SafeSql(Query.Name) + "' and date between '" + SafeSql(Query.sYear) + "'and '" + SafeSql(Query.bYear) + "' order by " + SqlName(Query.Sortid) + " desc";
             }
 
             DAL.DataBase DA = new DAL.DataBase();
 
-            return DA.AspPager(Pager, User.SqlSelect,table);
+            return DA.AspPager(Pager, Query.SqlSelect,table);
         }
 
 
 
-        public int PagerCount(Model.Search User)
+        public int PagerCount(Model.Search Query)
         {
 
-            if (User.sql=="1")
+            if (Query.sql=="1")
             {
-                User.SqlSelect = "select count(*) from [anomaly_doc] where " + SqlName(User.Item) + " like '%" + SafeSql(User.Name) + "%' and date between '" + SafeSql(User.sYear) + "'and '" + SafeSql(User.bYear) + "' ";
+                Query.SqlSelect = "select count(*) from [anomaly_doc] where " + SqlName(Query.Item) + " like '%" + SafeSql(Query.Name) + "%' and date between '" + SafeSql(Query.sYear) + "'and '" + SafeSql(Query.bYear) + "' ";
             }
-            else if (User.sql == "2")
+            else if (Query.sql == "2")
             {
-                User.SqlSelect = "select count(*) from [anomaly_doc] where " + SqlName(User.Item) + " = '" + SafeSql(User.Name) + "' and date between '" + SafeSql(User.sYear) + "'and '" + SafeSql(User.bYear) + "' ";
+                Query.SqlSelect = "select count(*) from [anomaly_doc] where " + SqlName(Query.Item) + " = '" + SafeSql(Query.Name) + "' and date between '" + SafeSql(Query.sYear) + "'and '" + SafeSql(Query.bYear) + "' ";
             }
 
             DAL.DataBase DA = new DAL.DataBase();
 
-            return DA.ExecuteRead(User.SqlSelect);
+            return DA.ExecuteRead(Query.SqlSelect);
         }
 
         public ArrayList SeHead()
