@@ -6,7 +6,7 @@ namespace Model
     /// </summary>
     public class Admin
     {
-        private string _adminame;
+        private string _adminname;
         /// <summary>
         /// AdminPwd, NewPwd and DoPwd hold whatever string is assigned. This class applies no
         /// hashing or comparison of its own.
@@ -23,8 +23,8 @@ namespace Model
         private int _id;
         public string AdminName
         {
-            get { return _adminame; }
-            set { _adminame = value; }
+            get { return _adminname; }
+            set { _adminname = value; }
         }
         public string AdminPwd
         {
